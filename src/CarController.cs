@@ -35,12 +35,11 @@ public class ChampionsMenuController : MonoBehaviour {
 		foreach (GameObject item in stages) {
 			item.SetActive(false);
 		}
-		// Stage 1 is checked first, so once its reward is taken the menu opens stage 2 even if the
-		// stage 2 reward is also taken.
-		if (ObscuredPrefs.GetBool ("stage" + 1 + "rewardGeted", false)) {
-			curentStage = 2;
-		} else if (ObscuredPrefs.GetBool ("stage" + 2 + "rewardGeted", false)) {
+		// Stage 2 is checked first, so once both rewards are taken the menu opens stage 3.
+		if (ObscuredPrefs.GetBool ("stage" + 2 + "rewardGeted", false)) {
 			curentStage = 3;
+		} else if (ObscuredPrefs.GetBool ("stage" + 1 + "rewardGeted", false)) {
+			curentStage = 2;
 		} else {
 			curentStage = 1;
 		}

@@ -110,7 +110,7 @@ public class DeveleryManager : MonoBehaviour {
 		}
 
 		devPoints = GameObject.FindGameObjectsWithTag ("DeveleryPoint");
-		int pidoras = Random.Range (0, devPoints.Length - 1);
+		int pidoras = Random.Range (0, devPoints.Length);
 		GameObject pizdec = (GameObject)Instantiate (finish, devPoints[pidoras].transform.position, devPoints[pidoras].transform.rotation);
 		float dist = Vector3.Distance (pizdec.transform.position, car.transform.position);
 		allTime = dist * timeMet;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Purchasing;
 
 public class GameBillingManager : MonoBehaviour {
 
@@ -40,6 +41,16 @@ public class GameBillingManager : MonoBehaviour {
 	private static bool _isInited = false;
 	
 	public static void init() {
+		if (!_isInited) {
+			GooglePlayStore.Connect ();
+			_isInited = true;
+		}
+	}
 
+	/// <summary>
+	/// Buys the product from the store; true only when it was paid.
+	/// </summary>
+	public static bool purchase(string SKU) {
+		return _isInited && GooglePlayStore.Buy (SKU);
 	}
 }

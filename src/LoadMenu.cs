@@ -8,6 +8,7 @@ public class LoadMenu : MonoBehaviour {
 	public GUIStyle stlBlack;
 	
 	private void Start () {
+		SetLevelQulity ();
 		StartCoroutine ("launchLevel");
 	}
 	

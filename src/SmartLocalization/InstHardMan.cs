@@ -205,7 +205,7 @@ namespace SmartLocalization {
 			devPoints = GameObject.FindGameObjectsWithTag ("InstPoint");
 			
 			
-			int pidoras = Random.Range (0, devPoints.Length - 1);
+			int pidoras = Random.Range (0, devPoints.Length);
 			instHard = (GameObject)Instantiate (inst, devPoints[pidoras].transform.position, devPoints[pidoras].transform.rotation);
 			// Spawned inactive, and shown only by End on success.
 			instHard.SetActive (false);
