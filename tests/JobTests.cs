@@ -126,6 +126,8 @@ public class JobTests : SceneTest {
 		var level = StartedRace ();
 		Frames (75, 1f);
 		Assert.True (level.lose.activeSelf);
+		level.Begin ();
+		Engine.Frame (1f);
 		Assert.Single (GoogleAnalyticsV3.instance.hits, "champion/trackEnd/lose/1");
 	}
 
