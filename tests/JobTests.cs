@@ -41,9 +41,9 @@ public abstract class SceneTest {
 		Reach (track.finish);
 	}
 
-	protected static List<object[]> Listen<T, U, V> (string message) {
+	protected static List<object[]> JobResults () {
 		var heard = new List<object[]> ();
-		Messenger<T, U, V>.AddListener (message, (a, b, c) => heard.Add (new object[] { a, b, c }));
+		Messenger<float, bool, int>.AddListener ("resultJob", (reward, won, code) => heard.Add (new object[] { reward, won, code }));
 		return heard;
 	}
 
@@ -191,7 +191,7 @@ public class JobTests : SceneTest {
 		Delivery ();
 		var timer = new List<float> ();
 		Messenger<float, bool>.AddListener ("timer", (t, on) => timer.Add (t));
-		var result = Listen<float, bool, int> ("resultJob");
+		var result = JobResults ();
 		Messenger.Broadcast ("DeveleryBegin");
 		var finish = GameObject.FindGameObjectWithTag ("DeveleryFinish");
 		Assert.Equal (Vector3.Distance (finish.transform.position, Vector3.zero), timer[0], 3);
@@ -206,7 +206,7 @@ public class JobTests : SceneTest {
 	[Fact]
 	public void DeliveryJobFailsOnTimeout () {
 		Delivery ();
-		var result = Listen<float, bool, int> ("resultJob");
+		var result = JobResults ();
 		Messenger.Broadcast ("DeveleryBegin");
 		Frames (3, 100f);
 		Assert.Equal (new object[] { 0f, false, 1 }, result.Single ());
@@ -249,7 +249,7 @@ public class JobTests : SceneTest {
 	[Fact]
 	public void HoldPositionJobIsRewardedAfterFiveSecondsAtThePoint () {
 		Hold ();
-		var result = Listen<float, bool, int> ("resultJob");
+		var result = JobResults ();
 		HoldBegin ();
 		Engine.Frame (1f);
 		Assert.Equal (new[] { "Подождите в этой точке", "4" }, GUI.boxes);
@@ -262,7 +262,7 @@ public class JobTests : SceneTest {
 	[Fact]
 	public void HoldPositionWaitRestartsOnLeavingAndTheJobTimesOut () {
 		Hold ();
-		var result = Listen<float, bool, int> ("resultJob");
+		var result = JobResults ();
 		var finish = HoldBegin ();
 		var car = GameObject.FindGameObjectWithTag ("car").transform;
 		Frames (3, 1f);
@@ -421,6 +421,5 @@ public class JobTests : SceneTest {
 	public void UiTransformIsTheRectTransform () {
 		var text = Label ("ui");
 		Assert.Same (text.gameObject.transform, text.rectTransform ());
-		Assert.NotNull (text.rectTransform ());
 	}
 }
