@@ -114,11 +114,11 @@ namespace UnityEngine {
 			else Behaviours.Where (b => b.enabled).ToList ().ForEach (b => b.Call ("OnDisable"));
 		}
 
-		internal void Wake () {
-			foreach (var b in Behaviours) {
-				if (!b.awake) { b.awake = true; b.Call ("Awake"); }
-				if (b.enabled && activeSelf) b.Call ("OnEnable");
-			}
+		internal void Wake () => Behaviours.ForEach (Wake);
+
+		static void Wake (Behaviour b) {
+			if (!b.awake) { b.awake = true; b.Call ("Awake"); }
+			if (b.enabled) b.Call ("OnEnable");
 		}
 
 		public T GetComponent<T> () => components.Where (c => c).OfType<T> ().FirstOrDefault ();
@@ -131,11 +131,8 @@ namespace UnityEngine {
 			var c = (Component)Activator.CreateInstance (type);
 			c.gameObject = this;
 			components.Add (c);
-			if (c is Behaviour b && activeSelf && !prefab) {
-				b.awake = true;
-				b.Call ("Awake");
-				b.Call ("OnEnable");
-			}
+			if (c is Behaviour b && activeSelf && !prefab)
+				Wake (b);
 			return c;
 		}
 
