@@ -33,10 +33,12 @@ public class AdsManager : MonoBehaviour
 
     public void ShowRewardAds()
     {
-        Advertisement.Show(nameZoneAdsRewarded, new ShowOptions {resultCallback = result => { Debug.Log(result.ToString()); }});
+        Advertisement.Show(nameZoneAdsRewarded, new ShowOptions {resultCallback = result => { Debug.Log(result.ToString());
+            if (result != ShowResult.Finished) return;
 
         ChampionsLevelController.instance.AdsBonusGeted();
         GoogleAnalyticsV3.instance.LogEvent("champion", "adsReward", string.Empty, 1);
+        }});
 
 
     }
@@ -57,7 +59,8 @@ public class AdsManager : MonoBehaviour
             case "ticket":
                 if (Advertisement.IsReady())
                 {
-                    Advertisement.Show(nameZoneAdsRewarded, new ShowOptions { resultCallback = result => { Debug.Log(result.ToString()); } });
+                    Advertisement.Show(nameZoneAdsRewarded, new ShowOptions { resultCallback = result => { Debug.Log(result.ToString());
+                        if (result != ShowResult.Finished) return;
                     var t = ObscuredPrefs.GetInt("ticket");
            
                     t = t + 2;
@@ -65,26 +68,31 @@ public class AdsManager : MonoBehaviour
                     ObscuredPrefs.Save();
                     FindObjectOfType<menuGUI>().ticket = t;
                     GoogleAnalyticsV3.instance.LogEvent("roulete", "spin", "buyTicket", 1);
+                    } });
                 }
            
                 break;
             case "open3":
                 if (Advertisement.IsReady())
                 {
-                    Advertisement.Show(nameZoneAdsRewarded, new ShowOptions { resultCallback = result => { Debug.Log(result.ToString()); } });
+                    Advertisement.Show(nameZoneAdsRewarded, new ShowOptions { resultCallback = result => { Debug.Log(result.ToString());
+                        if (result != ShowResult.Finished) return;
                     ObscuredPrefs.SetBool("map3Open", true);
                     ObscuredPrefs.Save();
                     FindObjectOfType<CloseLevelManager>().map3Close.SetActive(false);
+                    } });
                 }
                 break;
             
             case "open2":
                 if (Advertisement.IsReady())
                 {
-                    Advertisement.Show(nameZoneAdsRewarded, new ShowOptions { resultCallback = result => { Debug.Log(result.ToString()); } });
+                    Advertisement.Show(nameZoneAdsRewarded, new ShowOptions { resultCallback = result => { Debug.Log(result.ToString());
+                        if (result != ShowResult.Finished) return;
                     ObscuredPrefs.SetBool("map2Open", true);
                     ObscuredPrefs.Save();
                     FindObjectOfType<CloseLevelManager>().map2Close.SetActive(false);
+                    } });
                 }
            
                 break;
@@ -96,12 +104,14 @@ public class AdsManager : MonoBehaviour
                 }
                 if (Advertisement.IsReady())
                 {
-                    Advertisement.Show(nameZoneAdsRewarded, new ShowOptions { resultCallback = result => { Debug.Log(result.ToString()); } });
+                    Advertisement.Show(nameZoneAdsRewarded, new ShowOptions { resultCallback = result => { Debug.Log(result.ToString());
+                        if (result != ShowResult.Finished) return;
                     Messenger.Broadcast("ididSowVideo");
                     if (GoogleAnalyticsV3.instance)
                     {
                         GoogleAnalyticsV3.instance.LogEvent("ads", "freeMoney", "get", 1);
                     }
+                    } });
                 }
                 break;
             

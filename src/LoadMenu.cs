@@ -35,7 +35,7 @@ public class LoadMenu : MonoBehaviour {
 	/// </summary>
 	private void SetQuality (int qa, bool bl, bool shad) {
 		
-		int quality = qa;
+		int quality = ObscuredPrefs.GetInt ("quality", qa);
 		
 		if (!ObscuredPrefs.HasKey ("quality")) {
 			ObscuredPrefs.SetInt ("quality", 2);

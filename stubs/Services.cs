@@ -45,10 +45,11 @@ public class RCCCarControllerV2 : MonoBehaviour {
 public class EMOpenCloseMotion : MonoBehaviour { }
 
 namespace UnityEngine.Advertisements {
-	/// <summary>Stand-in for the ad service: ready once initialized, and every ad shown is finished.</summary>
+	/// <summary>Stand-in for the ad service: ready once initialized, and every ad shown ends with <c>result</c>.</summary>
 	public static class Advertisement {
 		public static bool isSupported => true;
 		public static bool isInitialized;
+		public static ShowResult result = ShowResult.Finished;
 		public static readonly List<string> shown = new List<string> ();
 
 		public static void Initialize (string gameId, bool testMode) => isInitialized = true;
@@ -58,7 +59,7 @@ namespace UnityEngine.Advertisements {
 		public static void Show (string zoneId, ShowOptions options) {
 			shown.Add (zoneId);
 			Console.WriteLine ("ad shown: " + zoneId);
-			options.resultCallback (ShowResult.Finished);
+			options.resultCallback (result);
 		}
 	}
 

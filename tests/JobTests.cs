@@ -20,6 +20,7 @@ public abstract class SceneTest {
 		PlayerPrefs.DeleteAll ();
 		Advertisement.isInitialized = false;
 		Advertisement.shown.Clear ();
+		Advertisement.result = ShowResult.Finished;
 		Analytics.sent.Clear ();
 		GooglePlayStore.pays = false;
 		Random.InitState (7);
@@ -135,8 +136,12 @@ public class JobTests : SceneTest {
 	public void AdBonusAfterARaceAddsMoneyAndHidesTheButtons () {
 		var level = Race ();
 		Engine.Frame (0.02f);
+		Advertisement.result = ShowResult.Skipped;
 		level.GetAdsReward ();
 		Assert.Contains ("rewardedVideo", Advertisement.shown);
+		Assert.Equal (0, ObscuredPrefs.GetInt ("Many"));
+		Advertisement.result = ShowResult.Finished;
+		level.GetAdsReward ();
 		Assert.Equal (2000, ObscuredPrefs.GetInt ("Many"));
 		Assert.All (level.btnAdsGetBonus, b => Assert.False (b.activeSelf));
 	}
@@ -298,6 +303,12 @@ public class JobTests : SceneTest {
 		bool sawVideo = false, ready = false;
 		Messenger.AddListener ("ididSowVideo", () => sawVideo = true);
 		Messenger<bool>.AddListener ("videoReady", r => ready = r);
+		Advertisement.result = ShowResult.Skipped;
+		foreach (var action in new[] { "ticket", "open2", "open3", "show video" })
+			Messenger<string>.Broadcast ("adsAction", action);
+		Assert.True (ObscuredPrefs.GetInt ("ticket") == 0 && !ObscuredPrefs.HasKey ("map2Open") && !ObscuredPrefs.HasKey ("map3Open") && !sawVideo);
+		Advertisement.result = ShowResult.Finished;
+		Advertisement.shown.Clear ();
 		foreach (var action in new[] { "show int", "ticket", "open2", "open3", "show video", "can show video" })
 			Messenger<string>.Broadcast ("adsAction", action);
 		Assert.Equal ("video", Advertisement.shown[0]);

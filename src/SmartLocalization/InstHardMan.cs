@@ -53,7 +53,7 @@ namespace SmartLocalization {
 			}
 
 			// This assignment replaces the value chosen by the width ladder above.
-			coofSizeFont = fw/480;
+			coofSizeFont = fw/480f;
 			
 			GetFontSize (stlWait);
 		}
