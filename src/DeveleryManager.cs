@@ -110,13 +110,13 @@ public class DeveleryManager : MonoBehaviour {
 		}
 
 		devPoints = GameObject.FindGameObjectsWithTag ("DeveleryPoint");
-		int pidoras = Random.Range (0, devPoints.Length);
-		GameObject pizdec = (GameObject)Instantiate (finish, devPoints[pidoras].transform.position, devPoints[pidoras].transform.rotation);
-		float dist = Vector3.Distance (pizdec.transform.position, car.transform.position);
+		int pointIndex = Random.Range (0, devPoints.Length);
+		GameObject finishJob = (GameObject)Instantiate (finish, devPoints[pointIndex].transform.position, devPoints[pointIndex].transform.rotation);
+		float dist = Vector3.Distance (finishJob.transform.position, car.transform.position);
 		allTime = dist * timeMet;
 		startRace = true;
 
-		Messenger<GameObject, bool>.Broadcast ("arrow", pizdec, true);
+		Messenger<GameObject, bool>.Broadcast ("arrow", finishJob, true);
 		Messenger<float, bool>.Broadcast ("timer", allTime, true);
 
 		// Clears motion and drag so the car starts the job at rest.
@@ -128,9 +128,9 @@ public class DeveleryManager : MonoBehaviour {
 		// The car is lifted 1 unit before it is turned toward the finish, so rotating it does not
 		// push it into the ground.
 		car.transform.position = new Vector3 (car.transform.position.x, car.transform.position.y + 1f, car.transform.position.z);
-		car.transform.LookAt (pizdec.transform);
+		car.transform.LookAt (finishJob.transform);
 		
-		Messenger<float, float, bool>.Broadcast ("posQuest", pizdec.transform.position.x, pizdec.transform.position.z, true);
+		Messenger<float, float, bool>.Broadcast ("posQuest", finishJob.transform.position.x, finishJob.transform.position.z, true);
 	}
 
 	/// <summary>

@@ -27,10 +27,10 @@ public class LevelManager : MonoBehaviour {
 	/// Picks one of the first five respawn points, so respawn must hold at least 5 entries.
 	/// </summary>
 	private void RespWater () {
-		int pid = Random.Range (0, 5);
+		int spawnPoint = Random.Range (0, 5);
 		
-		car.transform.position = respawn[pid].transform.position;
-		car.transform.rotation = respawn[pid].transform.rotation;
+		car.transform.position = respawn[spawnPoint].transform.position;
+		car.transform.rotation = respawn[spawnPoint].transform.rotation;
 	}
 
 	

@@ -205,11 +205,11 @@ namespace SmartLocalization {
 			devPoints = GameObject.FindGameObjectsWithTag ("InstPoint");
 			
 			
-			int pidoras = Random.Range (0, devPoints.Length);
-			instHard = (GameObject)Instantiate (inst, devPoints[pidoras].transform.position, devPoints[pidoras].transform.rotation);
+			int pointIndex = Random.Range (0, devPoints.Length);
+			instHard = (GameObject)Instantiate (inst, devPoints[pointIndex].transform.position, devPoints[pointIndex].transform.rotation);
 			// Spawned inactive, and shown only by End on success.
 			instHard.SetActive (false);
-			finishJob = (GameObject)Instantiate (finish, devPoints[pidoras].transform.position, devPoints[pidoras].transform.rotation);
+			finishJob = (GameObject)Instantiate (finish, devPoints[pointIndex].transform.position, devPoints[pointIndex].transform.rotation);
 			float dist = Vector3.Distance (finishJob.transform.position, car.transform.position);
 			allTime = dist * timeMet;
 			startRace = true;
