@@ -106,9 +106,8 @@ public class ChampionsMenuController : MonoBehaviour {
 
 
 			// Best time is whole seconds, 0 when never finished; e.g. 125 becomes "02:05".
-			int time=ObscuredPrefs.GetInt("stage" + stageN + "trace" + i + "time",0);
-			int t=time;
-			int min = (int)t / 60;
+			int t=ObscuredPrefs.GetInt("stage" + stageN + "trace" + i + "time",0);
+			int min = t / 60;
 			t -= min * 60;
 			if (min == 0)
 				minStr = "00:";

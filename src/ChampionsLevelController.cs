@@ -113,8 +113,8 @@ public class ChampionsLevelController : MonoBehaviour {
 			}
 
 
-			int t=(int)(timerRace);
-			int min = (int)t / 60;
+			int t=(int)timerRace;
+			int min = t / 60;
 			t -= min * 60;
 			if (min == 0)
 				minStr = "00:";
@@ -174,8 +174,8 @@ public class ChampionsLevelController : MonoBehaviour {
 			if(timerRace>0){
 				timerRace-=Time.deltaTime;
 				
-				int t=(int)(timerRace);
-				int min = (int)t / 60;
+				int t=(int)timerRace;
+				int min = t / 60;
 				t -= min * 60;
 
 				if (min == 0)

@@ -78,7 +78,7 @@ public class TrackController : MonoBehaviour {
 		// motion from before the respawn.
 		RCCCarControllerV2.instance.gameObject.SetActive (false);
 		RCCCarControllerV2.instance.gameObject.transform.position = this.respawn.position;
-		RCCCarControllerV2.instance.gameObject.gameObject.transform.rotation = this.respawn.rotation;
+		RCCCarControllerV2.instance.gameObject.transform.rotation = this.respawn.rotation;
 		RCCCarControllerV2.instance.gameObject.SetActive (true);
 		
 		RCCCarControllerV2.instance.GetComponent<Rigidbody> ().velocity = Vector3.zero;
