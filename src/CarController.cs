@@ -135,18 +135,18 @@ public class ChampionsMenuController : MonoBehaviour {
 	/// Stores track and stage for the race scene, which reads them back on Start; startRace tells
 	/// that scene to begin a championship race.
 	/// </summary>
-	public void BeginGame(int stateN){
+	public void BeginGame(int stageN){
 		ObscuredPrefs.SetInt ("track", currTrack);
-		ObscuredPrefs.SetInt ("stage", stateN);
+		ObscuredPrefs.SetInt ("stage", stageN);
 		PlayerPrefs.SetInt("startRace",1);
 		if (GoogleAnalyticsV3.instance) {
-			GoogleAnalyticsV3.instance.LogEvent("championBegin", "stage "+stateN, "track "+currTrack, 1);
+			GoogleAnalyticsV3.instance.LogEvent("championBegin", "stage "+stageN, "track "+currTrack, 1);
 		}
-		if (stateN == 1) 
+		if (stageN == 1) 
 			menuGUI.instance.nameLevel = "scene_1";
-		if (stateN == 2) 
+		if (stageN == 2) 
 			menuGUI.instance.nameLevel = "scene_2";
-		if (stateN == 3) 
+		if (stageN == 3) 
 			menuGUI.instance.nameLevel = "scene_3";
 		
 	// Saved before loading so the race scene sees the new track and stage.

@@ -101,15 +101,15 @@ public class ChampionsLevelController : MonoBehaviour {
 			if(GoogleAnalyticsV3.instance)GoogleAnalyticsV3.instance.LogEvent("champion", "trackEnd","victory",1);
 			victoryParticles.SetActive(true);
 			nTrack=ObscuredPrefs.GetInt("track",1);
-			int a=ObscuredPrefs.GetInt("stage",1);
+			int nStage=ObscuredPrefs.GetInt("stage",1);
 			// timerRace counts down, so this turns the time left into time used, e.g. 70 s limit
 			// with 25 s left gives 45.
 			timerRace=TrackController.instance.timeRace-timerRace;
-			ObscuredPrefs.SetBool("stage"+a+"trace"+nTrack+"complete",true);
+			ObscuredPrefs.SetBool("stage"+nStage+"trace"+nTrack+"complete",true);
 			// The 100000000 default lets the first finish always store its time.
-			int time =ObscuredPrefs.GetInt("stage"+a+"trace"+nTrack+"time",100000000);
+			int time =ObscuredPrefs.GetInt("stage"+nStage+"trace"+nTrack+"time",100000000);
 			if(time>(int)timerRace){
-				ObscuredPrefs.SetInt("stage"+a+"trace"+nTrack+"time",(int)timerRace);
+				ObscuredPrefs.SetInt("stage"+nStage+"trace"+nTrack+"time",(int)timerRace);
 			}
 
 
